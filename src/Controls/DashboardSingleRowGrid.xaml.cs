@@ -176,7 +176,7 @@ namespace CustomMenu.Controls
                 dashdocHelperElement.RemoveChild(customQueryElement);
             }
             // The file is saved on every call, even when nothing changed.
-            dashDoc.DocumentElement.OwnerDocument.Save(fileName);
+            dashDoc.Save(fileName);
 
             if (whereClauseCount > 0)
             {
