@@ -119,15 +119,15 @@ namespace CustomMenu.Controls
             }
 
             int whereClauseCount = 0;
-            System.Text.StringBuilder sbTest = new System.Text.StringBuilder();
-            sbTest.Append(" WHERE ");
+            System.Text.StringBuilder sbWhereClause = new System.Text.StringBuilder();
+            sbWhereClause.Append(" WHERE ");
             // Only keys present both in the controls and in this dashboard's clauses count.
             // Conditions follow the controls' key order.
             foreach (string key in settingControls.Keys)
             {
                 if (customWhereClauses.ContainsKey(key))
                 {
-                    string container = string.Empty;
+                    string quotedValue = string.Empty;
                     if (settingControls[key] is Microsoft.Windows.Controls.DatePicker)
                     {
                         // An empty Text means no date was chosen. A non-empty Text is taken to
@@ -144,28 +144,28 @@ namespace CustomMenu.Controls
                             string day = dt.Day.ToString();
                             if (day.Length == 1)
                                 day = "0" + day;
-                            container = "'" + year + month + day + "'";
+                            quotedValue = "'" + year + month + day + "'";
                         }
                     }
                     else if (settingControls[key] is ComboBox && ((ComboBox)settingControls[key]).SelectedItem != null && !((ComboBox)settingControls[key]).SelectedItem.ToString().Equals(string.Empty))
                     {
                         // Single quotes are doubled so the item stays one SQL literal: a'b becomes
                         // 'a''b'.
-                        container = "'" + ((ComboBox)settingControls[key]).SelectedItem.ToString().Replace("'", "''") + "'";
+                        quotedValue = "'" + ((ComboBox)settingControls[key]).SelectedItem.ToString().Replace("'", "''") + "'";
                     }
 
-                    if (!container.Equals(string.Empty))
+                    if (!quotedValue.Equals(string.Empty))
                     {
                         if (whereClauseCount > 0)
-                            sbTest.Append(" AND ");
-                        sbTest.Append(" " + customWhereClauses[key].Replace("@SETTING", container) + " ");
+                            sbWhereClause.Append(" AND ");
+                        sbWhereClause.Append(" " + customWhereClauses[key].Replace("@SETTING", quotedValue) + " ");
                         whereClauseCount++;
                     }
                 }
             }
             // CustomQueryTableName is only null when this dashboard has no clauses, and then this
             // text is never stored.
-            string fullQuery = "SELECT * FROM " + this.customQueryTableName + sbTest.ToString();
+            string fullQuery = "SELECT * FROM " + this.customQueryTableName + sbWhereClause.ToString();
 
             if (whereClauseCount > 0)
             {
@@ -181,7 +181,7 @@ namespace CustomMenu.Controls
             if (whereClauseCount > 0)
             {
                 // Drops the leading " WHERE ", which is 7 characters.
-                return sbTest.Remove(0, 7).ToString();
+                return sbWhereClause.Remove(0, 7).ToString();
             }
             return "NONE";
         }
