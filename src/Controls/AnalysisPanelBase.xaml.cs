@@ -92,10 +92,10 @@ namespace CustomMenu.Controls
             string settingString = "";
             foreach(DashboardSingleRowGrid dsrg in dashboards)
             {
-                string temp = dsrg.UpdateCustomQuery(settingControls);
-                if(temp.Length > settingString.Length)
+                string dashboardFilter = dsrg.UpdateCustomQuery(settingControls);
+                if(dashboardFilter.Length > settingString.Length)
                 {
-                    settingString = temp;
+                    settingString = dashboardFilter;
                 }
             }
 
